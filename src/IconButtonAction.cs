@@ -77,7 +77,7 @@ namespace PDF.MForm
                 var item = (ItemInfomation)listView.Items[index].Tag;
                 string srcFileName = item.FileFullPath;
                 // After a successful conversion the output file is used instead of the source.
-                if (item.Status == StatusType.success)
+                if (item.Status == StatusType.ConvertSuccess)
                 {
                     srcFileName = item.FileFullConvertPath;
                 }
@@ -95,7 +95,7 @@ namespace PDF.MForm
             {
                 var item = (ItemInfomation)listView.Items[index].Tag;
                 string srcFileName = item.FileFullPath;
-                if (item.Status == StatusType.success)
+                if (item.Status == StatusType.ConvertSuccess)
                 {
                     srcFileName = item.FileFullConvertPath;
                 }
@@ -184,11 +184,10 @@ namespace PDF.MForm
                 if (i % 2 == 1)
                 {
                     // Only odd positions hold patterns, since the filter alternates description
-                    // and pattern. A pattern joined with ';' reaches GetFiles unsplit.
-                    string[] files = System.IO.Directory.GetFiles(baseDir, arrayFilter[i]);
-                    foreach (string file in files)
+                    // and pattern. A pattern such as "*.jpg;*.png" is split on ';'.
+                    foreach (string pattern in arrayFilter[i].Split(';'))
                     {
-                        result.Add(file);
+                        result.AddRange(System.IO.Directory.GetFiles(baseDir, pattern));
                     }
                 }
             }

@@ -254,7 +254,7 @@ namespace PDF.MForm
 
         public void isActivity()
         {
-            if (NetUtils.isNetEnable())
+            if (isNetEnable())
             {
                 //连接网络的情况下
                 if (ServiceHelper.IsActivity())
@@ -298,7 +298,7 @@ namespace PDF.MForm
             Ping pingSender = new Ping();
             try
             {
-                PingReply reply = pingSender.Send("203.0.113.10");
+                PingReply reply = pingSender.Send(System.Configuration.ConfigurationManager.AppSettings["NetHost"]);
                 if (reply.Status != IPStatus.Success)
                 {
                     return false;

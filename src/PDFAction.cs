@@ -125,7 +125,7 @@ namespace PDF.MForm
             { }
             finally
             {
-                // Runs even when the save throws, so the row is marked Success either way.
+                // Runs even when the save throws, so the row is marked ConvertSuccess either way.
                 UpdateLstState(listViewItem);
             }
         }
@@ -251,7 +251,7 @@ namespace PDF.MForm
             }
             catch
             { }
-            // Runs even when the save throws, so the row is marked Success either way.
+            // Runs even when the save throws, so the row is marked ConvertSuccess either way.
             UpdateLstState(listViewItem);
         }
 
@@ -735,7 +735,7 @@ namespace PDF.MForm
         /// </summary>
         public bool IsReg()
         {
-            if (NetUtils.isNetEnable())
+            if (MainForm.isNetEnable())
             {
                 if (ServiceHelper.IsActivity())
                 {
@@ -761,18 +761,18 @@ namespace PDF.MForm
         }
 
         /// <summary>
-        /// Marks the row Success. Once every row is Success, the callback fires and the list is
+        /// Marks the row ConvertSuccess. Once every row is ConvertSuccess, the callback fires and the list is
         /// redrawn. actionCallback must be set before the last row finishes, or the call throws
         /// NullReferenceException.
         /// </summary>
         public void UpdateLstState(ListViewItem lv)
         {
-            (lv.Tag as ItemInfomation).Status = StatusType.Success;
+            (lv.Tag as ItemInfomation).Status = StatusType.ConvertSuccess;
             bool isReset = true;
             for (int i = 0; i < listView.Items.Count; i++)
             {
                 ItemInfomation active = listView.Items[i].Tag as ItemInfomation;
-                if (active.Status != StatusType.Success)
+                if (active.Status != StatusType.ConvertSuccess)
                 {
                     isReset = false;
                 }
