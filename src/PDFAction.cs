@@ -125,7 +125,7 @@ namespace PDF.MForm
             { }
             finally
             {
-                // Runs even when the save throws, so the row is marked ConvertSuccess either way.
+                // Runs even when the save throws, so the row is marked Success either way.
                 UpdateLstState(listViewItem);
             }
         }
@@ -251,7 +251,7 @@ namespace PDF.MForm
             }
             catch
             { }
-            // Runs even when the save throws, so the row is marked ConvertSuccess either way.
+            // Runs even when the save throws, so the row is marked Success either way.
             UpdateLstState(listViewItem);
         }
 
@@ -761,7 +761,7 @@ namespace PDF.MForm
         }
 
         /// <summary>
-        /// Marks the row ConvertSuccess. Once every row is ConvertSuccess, the callback fires and the list is
+        /// Marks the row Success. Once every row is Success, the callback fires and the list is
         /// redrawn. actionCallback must be set before the last row finishes, or the call throws
         /// NullReferenceException.
         /// </summary>

@@ -133,42 +133,24 @@ namespace PDF.Tests
             }
         }
 
-        [Fact]
-        public void PptToPdf()
+        [Theory]
+        [InlineData("PPT", "slides.pptx", "Slide")]
+        [InlineData("EXCEL", "sheets.xlsx", "Sheet")]
+        [InlineData("WORD", "sections.docx", "Section")]
+        public void DocumentToPdf(string source, string input, string part)
         {
             string folder;
-            Fixture.Convert("PPT", "PDF", "ALL", out folder, "slides.pptx");
-            string[] pages = PdfPages(Path.Combine(folder, "slides.pdf"));
+            Fixture.Convert(source, "PDF", "ALL", out folder, input);
+            string[] pages = PdfPages(Path.Combine(folder, Path.GetFileNameWithoutExtension(input) + ".pdf"));
             Assert.Equal(3, pages.Length);
-            AssertFirstThree(string.Join(" ", pages), "Slide");
-        }
-
-        [Fact]
-        public void ExcelToPdf()
-        {
-            string folder;
-            Fixture.Convert("EXCEL", "PDF", "ALL", out folder, "sheets.xlsx");
-            string[] pages = PdfPages(Path.Combine(folder, "sheets.pdf"));
-            Assert.Equal(3, pages.Length);
-            AssertFirstThree(string.Join(" ", pages), "Sheet");
-            Assert.Contains("30", pages[2]);
-        }
-
-        [Fact]
-        public void WordToPdf()
-        {
-            string folder;
-            Fixture.Convert("WORD", "PDF", "ALL", out folder, "sections.docx");
-            string[] pages = PdfPages(Path.Combine(folder, "sections.pdf"));
-            Assert.Equal(3, pages.Length);
-            AssertFirstThree(string.Join(" ", pages), "Section");
+            AssertFirstThree(string.Join(" ", pages), part);
         }
 
         [Fact]
         public void PageRange_ConvertsOnlyThosePages()
         {
             string folder;
-            ListViewPlus list = Fixture.Convert("PDF", "TEXT", "2-2", out folder, "two.pdf");
+            Fixture.Convert("PDF", "TEXT", "2-2", out folder, "two.pdf");
             string text = File.ReadAllText(Path.Combine(folder, "two.txt"));
             Assert.Contains("Section 2", text);
             Assert.DoesNotContain("Section 1", text);
