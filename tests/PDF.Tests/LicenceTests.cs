@@ -44,7 +44,8 @@ namespace PDF.Tests
                 }
                 finally
                 {
-                    server.Kill();
+                    if (!server.HasExited)
+                        server.Kill();
                     server.WaitForExit();
                 }
             }
