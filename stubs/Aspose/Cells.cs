@@ -68,12 +68,7 @@ namespace Aspose.Cells
 
         public Workbook(Stream stream)
         {
-            if (stream.CanSeek)
-                stream.Position = 0;
-            MemoryStream ms = new MemoryStream();
-            stream.CopyTo(ms);
-            ms.Position = 0;
-            Load(ms);
+            Load(new MemoryStream(Aspose.Pdf.TextPdf.ReadAll(stream)));
         }
 
         /// <summary>Reads every sheet of an .xls or .xlsx, each value as text.</summary>

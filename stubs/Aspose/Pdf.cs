@@ -32,11 +32,7 @@ namespace Aspose.Pdf
 
         public Document(Stream stream)
         {
-            if (stream.CanSeek)
-                stream.Position = 0;
-            MemoryStream ms = new MemoryStream();
-            stream.CopyTo(ms);
-            Open(ms.ToArray());
+            Open(TextPdf.ReadAll(stream));
         }
 
         private void Open(byte[] bytes)
@@ -196,7 +192,8 @@ namespace Aspose.Pdf
 
     /// <summary>
     /// Lays text out as Helvetica lines on A4 pages: each section starts a page, long paragraphs
-    /// wrap. Used by the Words and Cells stand-ins to save as PDF.
+    /// wrap. Used by the Words and Cells stand-ins to save as PDF; the Slides stand-in uses its
+    /// character and wrapping rules, and all of them read streams through ReadAll.
     /// </summary>
     internal class TextPdf
     {
@@ -221,7 +218,7 @@ namespace Aspose.Pdf
                 double top = pdf.page.PageSize.Top - Margin, y = top;
                 foreach (string paragraph in section)
                 {
-                    foreach (string line in pdf.Wrap(Safe(paragraph), pdf.page.PageSize.Width - 2 * Margin))
+                    foreach (string line in Wrap(pdf.page, pdf.font, Safe(paragraph), FontSize, pdf.page.PageSize.Width - 2 * Margin))
                     {
                         if (y < Margin)
                         {
@@ -240,17 +237,27 @@ namespace Aspose.Pdf
                 return pdf.builder.Build();
         }
 
+        /// <summary>The whole of a stream, read from its start.</summary>
+        internal static byte[] ReadAll(Stream stream)
+        {
+            if (stream.CanSeek)
+                stream.Position = 0;
+            MemoryStream ms = new MemoryStream();
+            stream.CopyTo(ms);
+            return ms.ToArray();
+        }
+
         /// <summary>
-        /// Keeps what Helvetica can show; an accented letter loses its accent if that helps, any
-        /// other character becomes '?'.
+        /// Keeps what Helvetica can show; a tab becomes a space, an accented letter loses its
+        /// accent if that helps, any other character becomes '?'.
         /// </summary>
-        private static string Safe(string text)
+        internal static string Safe(string text)
         {
             char[] chars = text.ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
                 char plain = chars[i].ToString().Normalize(NormalizationForm.FormD)[0];
-                chars[i] = Shows(chars[i]) ? chars[i] : Shows(plain) ? plain : '?';
+                chars[i] = chars[i] == '\t' || chars[i] == '\v' ? ' ' : Shows(chars[i]) ? chars[i] : Shows(plain) ? plain : '?';
             }
             return new string(chars);
         }
@@ -260,13 +267,14 @@ namespace Aspose.Pdf
             return (c >= ' ' && c <= '~') || Extra.IndexOf(c) >= 0;
         }
 
-        private IEnumerable<string> Wrap(string text, double width)
+        /// <summary>Breaks a paragraph at spaces so that each line fits the width.</summary>
+        internal static IEnumerable<string> Wrap(PdfPageBuilder page, PdfDocumentBuilder.AddedFont font, string text, double size, double width)
         {
             string line = "";
             foreach (string word in text.Split(' '))
             {
                 string candidate = line.Length == 0 ? word : line + " " + word;
-                if (Width(candidate) <= width)
+                if (Width(page, font, candidate, size) <= width)
                 {
                     line = candidate;
                     continue;
@@ -275,10 +283,10 @@ namespace Aspose.Pdf
                     yield return line;
                 line = word;
                 // A word wider than the line is cut where it fills the line.
-                while (Width(line) > width)
+                while (line.Length > 1 && Width(page, font, line, size) > width)
                 {
                     int n = 1;
-                    while (Width(line.Substring(0, n + 1)) <= width)
+                    while (Width(page, font, line.Substring(0, n + 1), size) <= width)
                         n++;
                     yield return line.Substring(0, n);
                     line = line.Substring(n);
@@ -287,9 +295,9 @@ namespace Aspose.Pdf
             yield return line;
         }
 
-        private double Width(string text)
+        private static double Width(PdfPageBuilder page, PdfDocumentBuilder.AddedFont font, string text, double size)
         {
-            IReadOnlyList<Letter> letters = page.MeasureText(text, FontSize, new PdfPoint(0, 0), font);
+            IReadOnlyList<Letter> letters = page.MeasureText(text, size, new PdfPoint(0, 0), font);
             return letters.Count == 0 ? 0 : letters[letters.Count - 1].EndBaseLine.X - letters[0].StartBaseLine.X;
         }
     }

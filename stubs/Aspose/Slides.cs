@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security;
@@ -391,7 +390,7 @@ namespace Aspose.Slides.Pptx
                     double size = shape.FontSize, y = top - 3.6 - size;
                     foreach (string paragraph in shape.Paragraphs)
                     {
-                        foreach (string line in Wrap(page, font, Clean(paragraph), size, w - 14.4))
+                        foreach (string line in Aspose.Pdf.TextPdf.Wrap(page, font, Aspose.Pdf.TextPdf.Safe(paragraph), size, w - 14.4))
                         {
                             if (line.Length > 0)
                                 page.AddText(line, size, new PdfPoint(x + 7.2, y), font);
@@ -402,38 +401,6 @@ namespace Aspose.Slides.Pptx
             }
             byte[] bytes = builder.Build();
             stream.Write(bytes, 0, bytes.Length);
-        }
-
-        // PdfPig writes Helvetica with StandardEncoding: it throws on some characters and writes
-        // others (most accented letters) with a wrong code. Accents are dropped, and characters
-        // outside ASCII and this list of StandardEncoding glyphs become '?'.
-        private const string Standard = "\u2018\u2019\u201C\u201D\u2013\u2014\u2022\u2026\u00AB\u00BB\u00A1\u00BF\u00A3\u00A5\u00A7\u00B6\u2020\u2021\u2030\u00C6\u00E6\u00D8\u00F8\u0152\u0153\u00DF\u0141\u0142";
-
-        private static string Clean(string text)
-        {
-            return new string(text.Normalize(NormalizationForm.FormD)
-                .Where(c => CharUnicodeInfo.GetUnicodeCategory(c) != UnicodeCategory.NonSpacingMark)
-                .Select(c => c == '\t' || c == '\v' ? ' ' : c >= ' ' && c <= '~' || Standard.IndexOf(c) >= 0 ? c : '?').ToArray());
-        }
-
-        // Breaks a paragraph at spaces so that each line fits the shape's width.
-        private static IEnumerable<string> Wrap(PdfPageBuilder page, PdfDocumentBuilder.AddedFont font, string text, double size, double width)
-        {
-            string line = "";
-            foreach (string word in text.Split(' '))
-            {
-                string next = line.Length == 0 ? word : line + " " + word;
-                if (line.Length > 0 && page.MeasureText(next, size, new PdfPoint(0, 0), font).Last().EndBaseLine.X > width)
-                {
-                    yield return line;
-                    line = word;
-                }
-                else
-                {
-                    line = next;
-                }
-            }
-            yield return line;
         }
 
         private static byte[] ToPng(byte[] data)

@@ -56,11 +56,7 @@ namespace Aspose.Words
 
         public Document(Stream stream)
         {
-            if (stream.CanSeek)
-                stream.Position = 0;
-            MemoryStream ms = new MemoryStream();
-            stream.CopyTo(ms);
-            Load(ms);
+            Load(new MemoryStream(Aspose.Pdf.TextPdf.ReadAll(stream)));
         }
 
         /// <summary>
