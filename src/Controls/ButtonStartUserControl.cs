@@ -27,7 +27,10 @@ namespace PDF.MForm
             base.OnPaint(e);
             if (!Enabled)
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(160, Color.Gray)), ClientRectangle);
+                using (SolidBrush gray = new SolidBrush(Color.FromArgb(160, Color.Gray)))
+                {
+                    e.Graphics.FillRectangle(gray, ClientRectangle);
+                }
             }
             TextRenderer.DrawText(e.Graphics, Title, TitleFont, ClientRectangle, Enabled ? Color.White : Color.Gainsboro, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }

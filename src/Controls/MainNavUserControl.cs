@@ -16,7 +16,10 @@ namespace PDF.MForm
         {
             base.OnPaint(e);
             Rectangle box = new Rectangle(0, 20, Width, Height - 55);
-            e.Graphics.FillRectangle(new SolidBrush(IconBackground), box);
+            using (SolidBrush brush = new SolidBrush(IconBackground))
+            {
+                e.Graphics.FillRectangle(brush, box);
+            }
             DrawIcon(e.Graphics, box);
             TextRenderer.DrawText(e.Graphics, Title, TitleFont, new Rectangle(0, Height - 35, Width, 30), Color.White, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }

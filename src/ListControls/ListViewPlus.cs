@@ -148,7 +148,10 @@ namespace PDF.ListControls
                 percent = done ? 100 : Math.Min(percent, 100);
                 Rectangle bar = new Rectangle(r.X + 6, r.Y + 4, r.Width - 12, r.Height - 8);
                 e.Graphics.DrawRectangle(Pens.Silver, bar);
-                e.Graphics.FillRectangle(new SolidBrush(done ? Color.MediumSeaGreen : Color.FromArgb(54, 124, 212)), bar.X + 1, bar.Y + 1, (bar.Width - 1) * percent / 100, bar.Height - 1);
+                using (SolidBrush fill = new SolidBrush(done ? Color.MediumSeaGreen : Color.FromArgb(54, 124, 212)))
+                {
+                    e.Graphics.FillRectangle(fill, bar.X + 1, bar.Y + 1, (bar.Width - 1) * percent / 100, bar.Height - 1);
+                }
                 TextRenderer.DrawText(e.Graphics, done ? "完成" : percent + "%", font, bar, Color.Black, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
             else if (e.ColumnIndex == OPERATE)
