@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using OpenMcdf;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
@@ -193,7 +194,8 @@ namespace Aspose.Pdf
     /// <summary>
     /// Lays text out as Helvetica lines on A4 pages: each section starts a page, long paragraphs
     /// wrap. Used by the Words and Cells stand-ins to save as PDF; the Slides stand-in uses its
-    /// character and wrapping rules, and all of them read streams through ReadAll.
+    /// character and wrapping rules, and all of them read streams through ReadAll and the .doc and
+    /// .ppt compound files through CompoundStream.
     /// </summary>
     internal class TextPdf
     {
@@ -245,6 +247,20 @@ namespace Aspose.Pdf
             MemoryStream ms = new MemoryStream();
             stream.CopyTo(ms);
             return ms.ToArray();
+        }
+
+        /// <summary>
+        /// The named stream of a compound file (Word's .doc, PowerPoint's .ppt), or null when the
+        /// file does not start with the compound-file signature.
+        /// </summary>
+        internal static byte[] CompoundStream(byte[] file, string name)
+        {
+            byte[] signature = { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 };
+            if (file.Length < signature.Length || !file.Take(signature.Length).SequenceEqual(signature))
+                return null;
+            using (RootStorage root = RootStorage.Open(new MemoryStream(file)))
+            using (CfbStream stream = root.OpenStream(name))
+                return ReadAll(stream);
         }
 
         /// <summary>

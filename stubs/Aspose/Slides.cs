@@ -175,6 +175,15 @@ namespace Aspose.Slides.Pptx
 
         public PresentationEx(string path)
         {
+            byte[] ppt = Aspose.Pdf.TextPdf.CompoundStream(File.ReadAllBytes(path), "PowerPoint Document");
+            if (ppt != null)
+            {
+                List<List<string>> listed = new List<List<string>>();
+                ReadRecords(ppt, 0, ppt.Length, null, listed, false);
+                for (int i = 0; i < Math.Min(listed.Count, slides.Count); i++)
+                    slides[i].Shapes[0].Paragraphs.InsertRange(0, listed[i]);
+                return;
+            }
             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
             using (PresentationDocument doc = PresentationDocument.Open(fs, false))
             {
@@ -216,6 +225,40 @@ namespace Aspose.Slides.Pptx
                 SavePptx(stream);
             else
                 SavePdf(stream);
+        }
+
+        /// <summary>
+        /// Reads the records of a PowerPoint 97-2003 stream from pos to end: each Slide container
+        /// adds a slide with one text box, and the text atoms go to target, a 0x0D ending a
+        /// paragraph. In the slide list (inList), each SlidePersistAtom starts the text of the
+        /// next slide, kept in listed.
+        /// </summary>
+        private void ReadRecords(byte[] data, int pos, int end, List<string> target, List<List<string>> listed, bool inList)
+        {
+            while (pos + 8 <= end)
+            {
+                int instance = BitConverter.ToUInt16(data, pos) >> 4, type = BitConverter.ToUInt16(data, pos + 2);
+                int body = pos + 8, next = (int)Math.Min(end, body + (long)BitConverter.ToUInt32(data, pos + 4));
+                if (type == 0x03EE)
+                {
+                    SlideEx slide = slides.AddEmptySlide(layoutSlides[0]);
+                    ShapeEx shape = slide.Shapes.AddAutoShape(ShapeTypeEx.Rectangle, 36, 36, 648, 468);
+                    ReadRecords(data, body, next, shape.Paragraphs, listed, false);
+                }
+                else if (type == 0x0FA0 || type == 0x0FA8)
+                {
+                    Encoding encoding = type == 0x0FA0 ? Encoding.Unicode : Encoding.GetEncoding("iso-8859-1");
+                    target?.AddRange(encoding.GetString(data, body, next - body).Split('\r'));
+                }
+                else if (type == 0x03F3 && inList)
+                {
+                    target = new List<string>();
+                    listed.Add(target);
+                }
+                else if ((data[pos] & 0x0F) == 0x0F && type != 0x03F8 && type != 0x03F0)
+                    ReadRecords(data, body, next, target, listed, type == 0x0FF0 ? instance == 0 : inList);
+                pos = next;
+            }
         }
 
         private static ShapeEx ReadShape(SlidePart part, OpenXmlElement e)

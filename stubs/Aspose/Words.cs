@@ -51,7 +51,12 @@ namespace Aspose.Words
 
         public Document(string path)
         {
-            Load(new MemoryStream(File.ReadAllBytes(path)));
+            byte[] file = File.ReadAllBytes(path);
+            byte[] word = Aspose.Pdf.TextPdf.CompoundStream(file, "WordDocument");
+            if (word != null)
+                LoadDoc(file, word);
+            else
+                Load(new MemoryStream(file));
         }
 
         public Document(Stream stream)
@@ -87,6 +92,57 @@ namespace Aspose.Words
                 }
                 if (section.Paragraphs.Count > 0 || nodes.List.Count == 0)
                     nodes.List.Add(section);
+            }
+        }
+
+        /// <summary>
+        /// Reads the main text of a Word 97-2003 .doc through its piece table, and cuts it into
+        /// sections at the positions of its section table and into paragraphs at its marks.
+        /// </summary>
+        private void LoadDoc(byte[] file, byte[] word)
+        {
+            byte[] table = Aspose.Pdf.TextPdf.CompoundStream(file, (BitConverter.ToUInt16(word, 0x000A) & 0x0200) != 0 ? "1Table" : "0Table");
+            int ccpText = BitConverter.ToInt32(word, 0x004C);
+            int pos = BitConverter.ToInt32(word, 0x01A2);
+            while (table[pos] == 0x01)
+                pos += 3 + BitConverter.ToUInt16(table, pos + 1);
+            int pieces = (BitConverter.ToInt32(table, pos + 1) - 4) / 12;
+            pos += 5;
+            StringBuilder text = new StringBuilder();
+            for (int i = 0; i < pieces; i++)
+            {
+                int length = BitConverter.ToInt32(table, pos + 4 * i + 4) - BitConverter.ToInt32(table, pos + 4 * i);
+                int fc = BitConverter.ToInt32(table, pos + 4 * (pieces + 1) + 8 * i + 2);
+                if ((fc & 0x40000000) != 0)
+                    text.Append(Encoding.GetEncoding(1252).GetString(word, (fc & 0x3FFFFFFF) / 2, length));
+                else
+                    text.Append(Encoding.Unicode.GetString(word, fc, 2 * length));
+            }
+            int end = Math.Min(ccpText, text.Length);
+            int sed = BitConverter.ToInt32(word, 0x00CA), sections = (BitConverter.ToInt32(word, 0x00CE) - 4) / 16;
+            for (int s = 0; s < Math.Max(sections, 1); s++)
+            {
+                int from = sections > 0 ? BitConverter.ToInt32(table, sed + 4 * s) : 0;
+                int to = sections > 0 ? Math.Min(end, BitConverter.ToInt32(table, sed + 4 * s + 4)) : end;
+                Node section = new Node();
+                StringBuilder paragraph = new StringBuilder();
+                bool instruction = false;
+                for (int cp = from; cp < to; cp++)
+                {
+                    char c = text[cp];
+                    if (c == '\x13' || c == '\x14' || c == '\x15')
+                        instruction = c == '\x13';
+                    else if (c == '\r' || c == '\f' || c == '\a')
+                    {
+                        section.Paragraphs.Add(paragraph.ToString());
+                        paragraph.Clear();
+                    }
+                    else if (!instruction && c != '\x01' && c != '\b')
+                        paragraph.Append(c == '\v' ? ' ' : c);
+                }
+                if (paragraph.Length > 0)
+                    section.Paragraphs.Add(paragraph.ToString());
+                nodes.List.Add(section);
             }
         }
 

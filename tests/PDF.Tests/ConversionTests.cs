@@ -137,6 +137,8 @@ namespace PDF.Tests
         [InlineData("PPT", "slides.pptx", "Slide")]
         [InlineData("EXCEL", "sheets.xlsx", "Sheet")]
         [InlineData("WORD", "sections.docx", "Section")]
+        [InlineData("WORD", "sections.doc", "Section")]
+        [InlineData("PPT", "slides.ppt", "Slide")]
         public void DocumentToPdf(string source, string input, string part)
         {
             string folder;
