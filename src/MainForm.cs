@@ -142,6 +142,10 @@ namespace PDF.MForm
             {
                 Application.ExitThread();
             }
+            else
+            {
+                e.Cancel = true;
+            }
         }
 
         private void closePicture_Click(object sender, EventArgs e)

@@ -13,7 +13,7 @@ namespace PDF.MForm
     public class MyTextBox : TextBox
     {
         private bool _HotTrack = true;
-        private Color _BorderColor = Color.Black;
+        private Color _BorderColor = Color.FromArgb(167, 166, 170);
         private Color _HotColor = Color.FromArgb(51, 94, 168);
         private bool _IsMouseOver;
         private System.ComponentModel.IContainer components;
@@ -161,6 +161,7 @@ namespace PDF.MForm
                     // Subtracting 1 keeps the one-pixel frame inside the window. A 100x20 box is
                     // framed from (0,0) to (99,19).
                     g.DrawRectangle(p, 0, 0, this.Width - 1, this.Height - 1);
+                    g.Dispose();
                     p.Dispose();
                 }
                 m.Result = IntPtr.Zero;

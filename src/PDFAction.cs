@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -72,10 +73,10 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                // Only the first and last entries of the parsed list are used, so "2-4,9" converts
-                // pages 2 through 9, not only the listed ones.
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                // The loop runs from the lowest to the highest requested page and skips the pages
+                // in between that were not requested, so "2-4,9" converts pages 2, 3, 4 and 9.
+                pageIndex = list.Min();
+                iS = list.Max();
                 // The end is clamped to the page count but the start is not. ipsize is the number
                 // of pages in the range, e.g. 3-7 gives ipsize 5.
                 if (iS > pdfdocument.Pages.Count)
@@ -83,7 +84,8 @@ namespace PDF.MForm
                 ipsize = iS - pageIndex + 1;
             }
             // When unregistered and the source has at least three pages, the range is replaced by
-            // pages 1 to 3 whatever the user asked. A source with fewer pages keeps its own range.
+            // pages 1 to 3, of which the requested ones convert. A source with fewer pages keeps its
+            // own range.
             if (!IsReg() && pdfdocument.Pages.Count >= 3)
             {
                 iS = 3;
@@ -93,6 +95,8 @@ namespace PDF.MForm
 
             for (int i = pageIndex, newI = 1; i <= iS; i++, newI++)
             {
+                if (list != null && !list.Contains(i))
+                    continue;
                 try
                 {
                     ms = new MemoryStream();
@@ -103,15 +107,15 @@ namespace PDF.MForm
                     pdf.Pages.Add(pdfdocument.Pages[i]);
                     pdf.Save(ms, Aspose.Pdf.SaveFormat.Doc);
                     word.AppendDocument(new Aspose.Words.Document(ms), ImportFormatMode.KeepSourceFormatting);
-                    // Removing all pages resets the scratch document, so the next pass again holds
-                    // exactly one page.
-                    pdf.Pages.Delete();
                     
                 }
                 catch
                 { }
                 finally
                 {
+                    // Removing all pages resets the scratch document, so the next pass again holds
+                    // exactly one page, even after a page that threw.
+                    pdf.Pages.Delete();
                     // Progress is newI out of ipsize, e.g. the third of five pages gives 60. It
                     // sits in finally, so skipped pages still advance the bar.
                     listView.SetStausPV(listViewItem.Index, newI * 100 / ipsize);
@@ -122,10 +126,12 @@ namespace PDF.MForm
                 word.Save(outPath);
             }
             catch
-            { }
+            {
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+            }
             finally
             {
-                // Runs even when the save throws, so the row is marked Success either way.
+                // Runs even when the save throws; a failed save leaves the row marked failed.
                 UpdateLstState(listViewItem);
             }
         }
@@ -146,8 +152,8 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > pdfdocument.Pages.Count)
                     iS = pdfdocument.Pages.Count;
                 ipsize = iS - pageIndex + 1;
@@ -160,6 +166,8 @@ namespace PDF.MForm
             }
             for (int i = pageIndex, newI = 1; i <= iS; i++ , newI++)
             {
+                if (list != null && !list.Contains(i))
+                    continue;
                 try
                 {
                     ms = new MemoryStream();
@@ -167,22 +175,22 @@ namespace PDF.MForm
                     pdf.Pages.Add(pdfdocument.Pages[i]);
                     pdf.Save(ms, Aspose.Pdf.SaveFormat.Excel);
                     temp = new Aspose.Cells.Workbook(ms);
-                    // Sheets are named by source page number, but they are addressed by position.
-                    // The workbook was cleared, so it gains one sheet per pass.
+                    // Sheets are named by source page number. A page that throws adds no sheet,
+                    // so the sheet just added is addressed as the last one.
                     excel.Worksheets.Add(i.ToString());
-                    excel.Worksheets[newI-1].Copy(temp.Worksheets[0]);
+                    excel.Worksheets[excel.Worksheets.Count - 1].Copy(temp.Worksheets[0]);
                 
-                    pdf.Pages.Delete();
                 }
                 catch
                 { }
                 finally
                 {
+                    pdf.Pages.Delete();
                     listView.SetStausPV(listViewItem.Index, newI * 100 / ipsize);
 
                 }
             }
-            // This save has no catch, so if it throws, UpdateLstState is not reached for this row.
+            // This save has no catch of its own: if it throws, action marks the row failed.
             excel.Save(outPath);
             UpdateLstState(listViewItem);
         }
@@ -204,8 +212,8 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > pdf.Pages.Count)
                     iS = pdf.Pages.Count;
                 ipsize = iS - pageIndex + 1;
@@ -216,25 +224,30 @@ namespace PDF.MForm
                 pageIndex = 1;
                 ipsize = 3;
             }
+            // A new presentation already holds one empty slide; removing it leaves only the pages.
+            ppt.Slides.RemoveAt(0);
             for (int i = pageIndex, newI = 1; i <= iS; i++,newI++)
             {
+                if (list != null && !list.Contains(i))
+                    continue;
                 try
                 {
-                    // A new presentation already holds one slide at index 0, so the slide added
-                    // for the newI-th page sits at index newI.
+                    // The slide added for this page is the last one.
                     ppt.Slides.AddEmptySlide(ppt.LayoutSlides[0]);
+                    int last = ppt.Slides.Count - 1;
                     // Each page becomes a 700 by 500 rectangle at (10, 20), filled with the page
                     // image stretched to fit.
-                    ppt.Slides[newI].Shapes.AddAutoShape(Aspose.Slides.Pptx.ShapeTypeEx.Rectangle, 10f, 20f, 700f, 500f);
+                    ppt.Slides[last].Shapes.AddAutoShape(Aspose.Slides.Pptx.ShapeTypeEx.Rectangle, 10f, 20f, 700f, 500f);
                 
-                    shape = ppt.Slides[newI].Shapes[ppt.Slides[newI].Shapes.Count - 1];
+                    shape = ppt.Slides[last].Shapes[ppt.Slides[last].Shapes.Count - 1];
                     shape.FillFormat.FillType = Aspose.Slides.Pptx.FillTypeEx.Picture;
                     shape.FillFormat.PictureFillFormat.PictureFillMode = Aspose.Slides.Pptx.PictureFillModeEx.Stretch;
                 
                     ms = new MemoryStream();
                 
                     jpg.Process(pdf.Pages[i], ms);
-                    image = ppt.Images.AddImage(new Bitmap(ms));
+                    using (Bitmap bitmap = new Bitmap(ms))
+                        image = ppt.Images.AddImage(bitmap);
                     shape.FillFormat.PictureFillFormat.Picture.Image = image;
                 
                 }
@@ -250,8 +263,10 @@ namespace PDF.MForm
                 ppt.Save(outPath, Aspose.Slides.Export.SaveFormat.Pptx);
             }
             catch
-            { }
-            // Runs even when the save throws, so the row is marked Success either way.
+            {
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+            }
+            // Runs even when the save throws; a failed save leaves the row marked failed.
             UpdateLstState(listViewItem);
         }
 
@@ -320,36 +335,43 @@ namespace PDF.MForm
                 { }
                 
                 //显示转换的百分比
-                if (count == size)
+                if (count == size || !t.IsAlive)
                 {
                     break;
                 }
                 // The loop above exits when count equals size, and size is capped at 3 for
-                // unregistered copies.
+                // unregistered copies, or when the save thread has ended.
                 listView.SetStausPV(listViewItem.Index, count * 100 / size);
 
                 Thread.Sleep(30);
             }
             //当转换完成后设置进度条的进度，这可以避免上述循环未退出，进度条不会到达最大值的问题。
+            t.Join();
             try
             {
                 bool end = false;
                 do
                 {
-                    // The presence of style.css is taken as the sign that the HTML save has
-                    // finished. This loop has no delay and no timeout.
+                    // The save thread has ended, so style.css is looked for once: its presence is
+                    // taken as the sign that the HTML save has succeeded.
                     if (Directory.GetFiles(outPath + @"_files", "style.css").Length != 0)
                     {
                         end = true;
                     }
-                } while (!end);
+                } while (!end && t.IsAlive);
                 if (end)
                 {
                     listView.SetStausPV(listViewItem.Index, 100);
                 }
+                else
+                {
+                    (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+                }
             }
             catch
-            { }
+            {
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+            }
             UpdateLstState(listViewItem);
         }
 
@@ -369,8 +391,8 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > pdfdocument.Pages.Count)
                     iS = pdfdocument.Pages.Count;
                 ipsize = iS - pageIndex + 1;
@@ -383,6 +405,8 @@ namespace PDF.MForm
             }
             for (int i = pageIndex, newI = 1; i <= iS; i++, newI++)
             {
+                if (list != null && !list.Contains(i))
+                    continue;
                 try
                 {
                     extractor.StartPage = i;
@@ -403,7 +427,6 @@ namespace PDF.MForm
 
         private void pdf2img(String outPath, ListViewItem listViewItem)
         {
-            (listViewItem.Tag as ItemInfomation).FileFullConvertPath = outPath + "1.jpg";
             Aspose.Pdf.Document pdfdocument = new Aspose.Pdf.Document((listViewItem.Tag as ItemInfomation).FileFullPath);
             Aspose.Pdf.Devices.JpegDevice jpg = new Aspose.Pdf.Devices.JpegDevice(new Resolution(300), 100);
             int pageIndex = 1;
@@ -412,8 +435,8 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > pdfdocument.Pages.Count)
                     iS = pdfdocument.Pages.Count;
                 ipsize = iS - pageIndex + 1;
@@ -424,8 +447,12 @@ namespace PDF.MForm
                 pageIndex = 1;
                 ipsize = 3;
             }
+            // The recorded output is the image of the first page that is converted.
+            (listViewItem.Tag as ItemInfomation).FileFullConvertPath = outPath + (list == null ? pageIndex : Math.Max(pageIndex, list.Min())).ToString() + ".jpg";
             for (int i = pageIndex, newI = 1; i <= iS; i++, newI++)
             {
+                if (list != null && !list.Contains(i))
+                    continue;
                 try
                 {
                     jpg.Process(pdfdocument.Pages[i], outPath + i.ToString() + ".jpg");
@@ -464,8 +491,8 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > pdfdocument.Worksheets.Count)
                     iS = pdfdocument.Worksheets.Count;
                 ipsize = iS - pageIndex + 1;
@@ -474,8 +501,8 @@ namespace PDF.MForm
             outPath = outPath + ".pdf";
             (listViewItem.Tag as ItemInfomation).FileFullConvertPath = outPath;
             Aspose.Pdf.Document pdf = null;
-            // Any failure outside the per-sheet loop, including the final save, is swallowed and
-            // the row is not marked.
+            // Any failure outside the per-sheet loop, including the final save, marks the row
+            // failed.
             try
             {
                 Aspose.Cells.Workbook excel = new Aspose.Cells.Workbook();//准备一个空文件供后续使用
@@ -491,24 +518,26 @@ namespace PDF.MForm
                 // j is zero-based, hence the start at pageIndex - 1 and the test j < iS.
                 for (int j = pageIndex - 1, newJ = 1; j < iS; j++, newJ++)
                 {
+                    if (list != null && !list.Contains(j + 1))
+                        continue;
                     try
                     {
                         ms = new MemoryStream();
                     
                         // Each source sheet is copied into a one-sheet workbook, rendered to PDF
-                        // and its pages appended. The sheet is then removed so that index 0 always
-                        // refers to the current sheet.
+                        // and its pages appended. The sheet is then removed, even after a sheet
+                        // that threw, so that index 0 always refers to the current sheet.
                         excel.Worksheets.Add(j.ToString());//将指定的标签复制到指定的工作表中
                         excel.Worksheets[0].Copy(pdfdocument.Worksheets[j]);
                         excel.Save(ms, Aspose.Cells.SaveFormat.Pdf);//将标签组设置为打印状态
                         pdf.Pages.Add(new Aspose.Pdf.Document(ms).Pages);//将这些设置为打印状态的标签另存为一个流，即文档；然后利用添加页功能将这些文档组合成一个文档基于pdf的完整文档，即统合工作簿组对象
-                        excel.Worksheets.RemoveAt(0);//清空excel文档中的所有标签
                     
                     }
                     catch
                     { }
                     finally
                     {
+                        excel.Worksheets.RemoveAt(0);//清空excel文档中的所有标签
                         int newstatus = newJ * ratio / ipsize;
                         listView.SetStausPV(listViewItem.Index, newstatus);
                     }
@@ -517,7 +546,10 @@ namespace PDF.MForm
                 UpdateLstState(listViewItem);
             }
             catch (Exception)
-            { }
+            {
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+                UpdateLstState(listViewItem);
+            }
         }
 
         private void doc2pdf(String outPath, ListViewItem listViewItem)
@@ -525,15 +557,14 @@ namespace PDF.MForm
             Aspose.Words.Document word = new Aspose.Words.Document((listViewItem.Tag as ItemInfomation).FileFullPath);
             int ratio = 50;
             int pageIndex = 1;
-            // The range is measured in pages, but the loop below uses these numbers as indexes
-            // into word.ChildNodes.
+            // The range is measured in pages of the document as laid out for PDF.
             int iS = word.PageCount;
             int ipsize = iS;
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > word.PageCount)
                     iS = word.PageCount;
                 ipsize = iS - pageIndex + 1;
@@ -541,10 +572,9 @@ namespace PDF.MForm
             outPath = outPath + ".pdf";
             ratio = 100;//设置控件进度条显示进度时的转换比例
             (listViewItem.Tag as ItemInfomation).FileFullConvertPath = outPath;
-            Aspose.Words.Document createdoc;
             Aspose.Pdf.Document pdf = new Aspose.Pdf.Document();
-            // Any failure outside the per-section loop, including the final save, is swallowed and
-            // the row is not marked.
+            // Any failure outside the per-page loop, including the final save, marks the row
+            // failed.
             try
             {
                 // Starts the combined PDF with no pages, so it holds only the pages appended
@@ -556,18 +586,17 @@ namespace PDF.MForm
                     pageIndex = 1;
                     ipsize = 3;
                 }
-                MemoryStream ms;
+                MemoryStream ms = new MemoryStream();
+                // The whole document is laid out once; its pages are then taken by number.
+                word.Save(ms, Aspose.Words.SaveFormat.Pdf);
+                Aspose.Pdf.Document pages = new Aspose.Pdf.Document(ms);
                 for (int j = pageIndex - 1, newJ = 1; j < iS; j++, newJ++)
                 {
+                    if (list != null && !list.Contains(j + 1))
+                        continue;
                     try
                     {
-                        ms = new MemoryStream();
-                        createdoc = new Aspose.Words.Document();
-                        createdoc.ChildNodes.RemoveAt(0);  //新生成的是个空白文档，里面有个文本节点，用这个方法先删除。
-                        createdoc.AppendChild(createdoc.ImportNode(word.ChildNodes[j], true));
-                    
-                        createdoc.Save(ms, Aspose.Words.SaveFormat.Pdf);
-                        pdf.Pages.Add(new Aspose.Pdf.Document(ms).Pages);
+                        pdf.Pages.Add(pages.Pages[j + 1]);
 
                     }
                     catch
@@ -583,7 +612,10 @@ namespace PDF.MForm
                 UpdateLstState(listViewItem);
             }
             catch (Exception)
-            { }
+            {
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+                UpdateLstState(listViewItem);
+            }
         }
 
         private void ppt2pdf(String outPath, ListViewItem listViewItem)
@@ -596,8 +628,8 @@ namespace PDF.MForm
             List<int> list = GetPage(listViewItem.SubItems[3].Text);
             if (list != null && list.Count > 0)
             {
-                pageIndex = list[0];
-                iS = list[list.Count - 1];
+                pageIndex = list.Min();
+                iS = list.Max();
                 if (iS > ppt.Slides.Count)
                     iS = ppt.Slides.Count;
                 ipsize = iS - pageIndex + 1;
@@ -621,20 +653,23 @@ namespace PDF.MForm
                 MemoryStream ms;
                 for (int j = pageIndex - 1, newJ = 1; j < iS; j++, newJ++)
                 {
+                    if (list != null && !list.Contains(j + 1))
+                        continue;
                     try
                     {
                         ms = new MemoryStream();
                         createppt.Slides.AddClone(ppt.Slides[j]);
                         createppt.Save(ms, Aspose.Slides.Export.SaveFormat.Pdf);
-                        // Removing the clone after the save keeps the scratch presentation at zero
-                        // slides between passes.
-                        createppt.Slides.RemoveAt(0);
                         pdf.Pages.Add(new Aspose.Pdf.Document(ms).Pages);
                     }
                     catch
                     { }
                     finally
                     {
+                        // Removing the clone, even after a save that threw, keeps the scratch
+                        // presentation at zero slides between passes.
+                        if (createppt.Slides.Count > 0)
+                            createppt.Slides.RemoveAt(0);
                         listView.SetStausPV(listViewItem.Index, newJ * ratio / ipsize);
                     }
                 }
@@ -642,7 +677,10 @@ namespace PDF.MForm
                 UpdateLstState(listViewItem);
             }
             catch
-            { }
+            {
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+                UpdateLstState(listViewItem);
+            }
         }
 
         private void img2pdf(String outPath, ListViewItem listViewItem)
@@ -675,6 +713,7 @@ namespace PDF.MForm
                         int w = image.Width;
                         //获取图片的高
                         int h = image.Height;
+                        image.Dispose();
                         // The image size in the PDF is set to the bitmap's pixel width and height.
                         img.ImageWidth = w;
                         img.ImageHeight = h;
@@ -717,7 +756,8 @@ namespace PDF.MForm
             }
             catch
             {
-
+                (listViewItem.Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+                UpdateLstState(listViewItem);
             }
         }
 
@@ -761,18 +801,19 @@ namespace PDF.MForm
         }
 
         /// <summary>
-        /// Marks the row Success. Once every row is Success, the callback fires and the list is
-        /// redrawn. actionCallback must be set before the last row finishes, or the call throws
-        /// NullReferenceException.
+        /// Marks the row Success, unless its handler marked it failed. Once every row is Success
+        /// or failed, the callback fires and the list is redrawn. actionCallback must be set
+        /// before the last row finishes, or the call throws NullReferenceException.
         /// </summary>
         public void UpdateLstState(ListViewItem lv)
         {
-            (lv.Tag as ItemInfomation).Status = StatusType.ConvertSuccess;
+            if ((lv.Tag as ItemInfomation).Status != StatusType.ConvertFailed)
+                (lv.Tag as ItemInfomation).Status = StatusType.ConvertSuccess;
             bool isReset = true;
             for (int i = 0; i < listView.Items.Count; i++)
             {
                 ItemInfomation active = listView.Items[i].Tag as ItemInfomation;
-                if (active.Status != StatusType.ConvertSuccess)
+                if (active.Status != StatusType.ConvertSuccess && active.Status != StatusType.ConvertFailed)
                 {
                     isReset = false;
                 }
@@ -883,8 +924,18 @@ namespace PDF.MForm
         {
             FORMAT format = GetFormat(firstLabel, secondLable);
             // GetFormat returns only formats registered in the constructor, so the lookup always
-            // finds a handler. index must be a valid row of listView.
-            actions[format](outputPath, listView.Items[index]);
+            // finds a handler. index must be a valid row of listView. A source that can't be read
+            // or an output that can't be written marks the row failed instead of ending the worker
+            // thread, and with it the program.
+            try
+            {
+                actions[format](outputPath, listView.Items[index]);
+            }
+            catch
+            {
+                (listView.Items[index].Tag as ItemInfomation).Status = StatusType.ConvertFailed;
+                UpdateLstState(listView.Items[index]);
+            }
         }
 
         /// <summary>

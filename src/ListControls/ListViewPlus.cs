@@ -143,6 +143,7 @@ namespace PDF.ListControls
             if (e.ColumnIndex == STATUS)
             {
                 bool done = ((ItemInfomation)e.Item.Tag).Status == StatusType.ConvertSuccess;
+                bool failed = ((ItemInfomation)e.Item.Tag).Status == StatusType.ConvertFailed;
                 int percent = 0;
                 int.TryParse(e.SubItem.Text, out percent);
                 percent = done ? 100 : Math.Min(percent, 100);
@@ -152,7 +153,7 @@ namespace PDF.ListControls
                 {
                     e.Graphics.FillRectangle(fill, bar.X + 1, bar.Y + 1, (bar.Width - 1) * percent / 100, bar.Height - 1);
                 }
-                TextRenderer.DrawText(e.Graphics, done ? "完成" : percent + "%", font, bar, Color.Black, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(e.Graphics, done ? "完成" : failed ? "失败" : percent + "%", font, bar, Color.Black, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
             else if (e.ColumnIndex == OPERATE)
             {

@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using DocumentFormat.OpenXml.Packaging;
 using PDF.ListControls;
 using PDF.MForm;
@@ -33,6 +35,19 @@ namespace PDF.Tests
             }
         }
 
+        private static string WordText(string path)
+        {
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(path, false))
+                return doc.MainDocumentPart.Document.Body.InnerText;
+        }
+
+        private static string ExcelText(string path)
+        {
+            using (SpreadsheetDocument doc = SpreadsheetDocument.Open(path, false))
+                return string.Join(" ", doc.WorkbookPart.WorksheetParts.Select(p => string.Join(" ",
+                    p.Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
+        }
+
         [Fact]
         public void PdfToWord()
         {
@@ -40,8 +55,7 @@ namespace PDF.Tests
             ListViewPlus list = Fixture.Convert("PDF", "WORD", "ALL", out folder, "five.pdf");
             Assert.Equal(Path.Combine(folder, "five.doc"), ((ItemInfomation)list.Items[0].Tag).FileFullConvertPath);
             Assert.Equal("100", list.Items[0].SubItems[4].Text);
-            using (WordprocessingDocument doc = WordprocessingDocument.Open(Path.Combine(folder, "five.doc"), false))
-                AssertFirstThree(doc.MainDocumentPart.Document.Body.InnerText, "Section");
+            AssertFirstThree(WordText(Path.Combine(folder, "five.doc")), "Section");
         }
 
         [Fact]
@@ -50,11 +64,22 @@ namespace PDF.Tests
             string folder;
             Fixture.Convert("PDF", "EXCEL", "ALL", out folder, "five.pdf");
             using (SpreadsheetDocument doc = SpreadsheetDocument.Open(Path.Combine(folder, "five.xlsx"), false))
-            {
                 Assert.Equal(3, doc.WorkbookPart.WorksheetParts.Count());
-                AssertFirstThree(string.Join(" ", doc.WorkbookPart.WorksheetParts.Select(p => string.Join(" ",
-                    p.Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText)))), "Section");
-            }
+            AssertFirstThree(ExcelText(Path.Combine(folder, "five.xlsx")), "Section");
+        }
+
+        /// <summary>A page that can't be read (its font is missing) is skipped; the pages after it still convert.</summary>
+        [Theory]
+        [InlineData("WORD", "broken.doc")]
+        [InlineData("EXCEL", "broken.xlsx")]
+        public void PdfWithAnUnreadablePage_KeepsThePagesAfterIt(string second, string output)
+        {
+            string folder;
+            Fixture.Convert("PDF", second, "ALL", out folder, "broken.pdf");
+            string path = Path.Combine(folder, output);
+            string text = second == "WORD" ? WordText(path) : ExcelText(path);
+            Assert.Contains("Section 1", text);
+            Assert.Contains("Section 3", text);
         }
 
         [Fact]
@@ -64,9 +89,9 @@ namespace PDF.Tests
             Fixture.Convert("PDF", "PPT", "ALL", out folder, "five.pdf");
             using (PresentationDocument doc = PresentationDocument.Open(Path.Combine(folder, "five.pptx"), false))
             {
-                // The new presentation's own empty slide, then a picture of each page.
+                // A picture of each page, and no other slide.
                 List<SlidePart> slides = doc.PresentationPart.SlideParts.ToList();
-                Assert.Equal(4, slides.Count);
+                Assert.Equal(3, slides.Count);
                 Assert.Equal(3, slides.Count(s => s.ImageParts.Count() == 1));
                 using (Stream stream = slides.SelectMany(s => s.ImageParts).First().GetStream())
                 using (Bitmap page = new Bitmap(stream))
@@ -149,13 +174,55 @@ namespace PDF.Tests
         }
 
         [Fact]
-        public void PageRange_ConvertsOnlyThosePages()
+        public void WordToPdf_OneSectionOfFivePages_TrialGivesThreePages()
         {
             string folder;
-            Fixture.Convert("PDF", "TEXT", "2-2", out folder, "two.pdf");
-            string text = File.ReadAllText(Path.Combine(folder, "two.txt"));
-            Assert.Contains("Section 2", text);
-            Assert.DoesNotContain("Section 1", text);
+            Fixture.Convert("WORD", "PDF", "ALL", out folder, "onesection.docx");
+            Assert.Equal(3, PdfPages(Path.Combine(folder, "onesection.pdf")).Length);
+        }
+
+        [Theory]
+        [InlineData("2-2", "two.pdf", new[] { "Section 2" }, new[] { "Section 1" })]
+        [InlineData("2-2,1", "two.pdf", new[] { "Section 1", "Section 2" }, new string[0])]
+        [InlineData("1-1,3", "five.pdf", new[] { "Section 1", "Section 3" }, new[] { "Section 2" })]
+        public void PageRange_ConvertsOnlyThosePages(string range, string input, string[] converted, string[] left)
+        {
+            string folder;
+            Fixture.Convert("PDF", "TEXT", range, out folder, input);
+            string text = File.ReadAllText(Path.Combine(folder, Path.GetFileNameWithoutExtension(input) + ".txt"));
+            Assert.All(converted, page => Assert.Contains(page, text));
+            Assert.All(left, page => Assert.DoesNotContain(page, text));
+        }
+
+        /// <summary>
+        /// An output that can't be written (its folder is missing) or a save that fails marks the
+        /// row failed and still ends the batch, without hanging or throwing.
+        /// </summary>
+        [Theory]
+        [InlineData("PDF", "WORD", "five.pdf")]
+        [InlineData("PDF", "PPT", "five.pdf")]
+        [InlineData("PDF", "EXCEL", "five.pdf")]
+        [InlineData("PDF", "TEXT", "five.pdf")]
+        [InlineData("PDF", "HTML", "broken.pdf")]
+        [InlineData("EXCEL", "PDF", "sheets.xlsx")]
+        [InlineData("WORD", "PDF", "sections.docx")]
+        [InlineData("PPT", "PDF", "slides.pptx")]
+        [InlineData("IMG", "PDF", "a.png")]
+        public void FailedConversion_MarksTheRowFailed(string first, string second, string input)
+        {
+            ListViewPlus list = new ListViewPlus { ConversionPageDefaultText = "ALL" };
+            int batches = 0;
+            PDFAction action = new PDFAction { ListView = list, ActionCallback = () => batches++ };
+            list.AddFile(new ItemInfomation(Fixture.Data(input)));
+            string output = Path.Combine(Fixture.NewFolder(), "missing", "out");
+            Exception error = null;
+            Thread worker = new Thread(() => { try { action.action(first, second, output, 0); } catch (Exception e) { error = e; } });
+            worker.IsBackground = true;
+            worker.Start();
+            Assert.True(worker.Join(TimeSpan.FromMinutes(1)));
+            Assert.Null(error);
+            Assert.Equal(StatusType.ConvertFailed, ((ItemInfomation)list.Items[0].Tag).Status);
+            Assert.Equal(1, batches);
         }
 
         [Fact]
