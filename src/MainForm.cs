@@ -75,7 +75,7 @@ namespace PDF.MForm
             navActionClass.push(wordToPDFleftNav, "WORD", "PDF", pdfAndFile);
             navActionClass.push(pdfToIMGleftNav, "PDF", "IMG", pdfAndFile);
             //默认的当前左侧导航是PDF转换Word
-            navActionClass.CurrentMainNav = pdfToWordleftNav;
+            navActionClass.CurrentLeftNav = pdfToWordleftNav;
             //按钮动作
             iconButtonAction.ListViewPlus = listView;
             iconButtonAction.UIMain = (UIMainUserControl)uiImageMain;
@@ -213,7 +213,7 @@ namespace PDF.MForm
             string secondIcon = navActionClass.getSecondLabel(navUC);
             uiImageMain.FirstTxt = firstIcon;
             uiImageMain.SecondTxt = secondIcon;
-            navActionClass.CurrentMainNav = navUC;
+            navActionClass.CurrentLeftNav = navUC;
             buttonStart.Enabled = true;
             
             //界面上需要得结束业务逻辑该做的动作

@@ -10,7 +10,7 @@ namespace PDF.MForm
     /// </summary>
     public class NavActionClass
     {
-        public delegate void ActionDelegate(LeftNavUserControl currMainNavUserControl, string firstLabel, string secondLabel);
+        public delegate void ActionDelegate(LeftNavUserControl leftNav, string firstLabel, string secondLabel);
 
        
 
@@ -50,11 +50,11 @@ namespace PDF.MForm
         private IDictionary<string, IDictionary<string, object>> dictionary = new Dictionary<string, IDictionary<string, object>>();
         private IDictionary<string, string> fileFilter = new Dictionary<string, string>();
 
-        private LeftNavUserControl currMainNavUserControl;
+        private LeftNavUserControl currLeftNavUserControl;
 
         public string getFileFilter()
         {
-            return getFileFilter(currMainNavUserControl);
+            return getFileFilter(currLeftNavUserControl);
         }
 
         public string getFileFilter(LeftNavUserControl leftNavUserControl)
@@ -69,7 +69,7 @@ namespace PDF.MForm
 
         public string getFirstLabel()
         {
-            return getFirstLabel(currMainNavUserControl);
+            return getFirstLabel(currLeftNavUserControl);
         }
 
         public string getFirstLabel(LeftNavUserControl leftNavUserControl)
@@ -81,17 +81,17 @@ namespace PDF.MForm
             bool result = dictionary.ContainsKey(leftNavUserControl.Name);
             if (result)
             {
-                IDictionary<string, object> dictionary = this.dictionary[leftNavUserControl.Name];
+                IDictionary<string, object> entry = this.dictionary[leftNavUserControl.Name];
                 // The cast assumes the entry stores a string under FIRST, as the four-argument
                 // push does.
-                return (string)dictionary[FIRST];
+                return (string)entry[FIRST];
             }
             return null;
         }
 
         public string getSecondLabel()
         {
-            return getSecondLabel(currMainNavUserControl);
+            return getSecondLabel(currLeftNavUserControl);
         }
 
         public string getSecondLabel(LeftNavUserControl leftNavUserControl)
@@ -103,18 +103,18 @@ namespace PDF.MForm
             bool result = dictionary.ContainsKey(leftNavUserControl.Name);
             if (result)
             {
-                IDictionary<string, object> dictionary = this.dictionary[leftNavUserControl.Name];
-                return (string)dictionary[SECOND]; ;
+                IDictionary<string, object> entry = this.dictionary[leftNavUserControl.Name];
+                return (string)entry[SECOND];
             }
             return null;
         }
 
-        public LeftNavUserControl CurrentMainNav
+        public LeftNavUserControl CurrentLeftNav
         {
-            get { return currMainNavUserControl; }
+            get { return currLeftNavUserControl; }
             set
             {
-                this.currMainNavUserControl = value;
+                this.currLeftNavUserControl = value;
                 // Every entry is unchecked before the new one is checked, so exactly one side-menu
                 // entry shows as current. LockeCheck is cleared before Check on each entry.
                 foreach (IDictionary<string, object> dic in dictionary.Values)
@@ -125,28 +125,28 @@ namespace PDF.MForm
                     leftUserControl.LockeCheck = false;
                     leftUserControl.Check = false;
                 }
-                currMainNavUserControl.LockeCheck = true;
-                currMainNavUserControl.Check = true;
+                currLeftNavUserControl.LockeCheck = true;
+                currLeftNavUserControl.Check = true;
             }
         }
 
-        public void push(LeftNavUserControl mainNav, IDictionary<string, object> dic)
+        public void push(LeftNavUserControl leftNav, IDictionary<string, object> dic)
         {
             // Dictionary.Add throws on a duplicate Name, so each control can be registered only
             // once.
-            dictionary.Add(mainNav.Name, dic);
+            dictionary.Add(leftNav.Name, dic);
         }
 
-        public void push(LeftNavUserControl mainNav, string firstLabel, string secondLabel, ActionDelegate actionDelegate)
+        public void push(LeftNavUserControl leftNav, string firstLabel, string secondLabel, ActionDelegate actionDelegate)
         {
             IDictionary<string, object> dic = new Dictionary<string, object>();
             dic.Add(FIRST, firstLabel);
             dic.Add(SECOND, secondLabel);
             dic.Add(ACTION, actionDelegate);
-            dic.Add(SOURCE, mainNav);
+            dic.Add(SOURCE, leftNav);
             // The entry is stored before its filter is added. If the filter key already exists,
             // the entry stays registered even though Add throws.
-            push(mainNav, dic);
+            push(leftNav, dic);
 
 
             // The filter follows the first label, the source format. A label outside these seven
@@ -184,20 +184,20 @@ namespace PDF.MForm
         public bool action()
         {
             Console.Write("2");
-            if (CurrentMainNav == null)
+            if (CurrentLeftNav == null)
             {
                 return false;
             }
             // Returns false when nothing is current or the current control is unregistered.
             // Returns true only after the action has run.
-            bool result = dictionary.ContainsKey(CurrentMainNav.Name);
+            bool result = dictionary.ContainsKey(CurrentLeftNav.Name);
             if (result)
             {
-                IDictionary<string, object> dictionary = this.dictionary[currMainNavUserControl.Name];
-                ActionDelegate action = (ActionDelegate)dictionary[ACTION];
+                IDictionary<string, object> entry = this.dictionary[currLeftNavUserControl.Name];
+                ActionDelegate action = (ActionDelegate)entry[ACTION];
                 // The action receives the control and its labels so one delegate can serve several
                 // entries.
-                action(currMainNavUserControl, (string)dictionary[FIRST], (string)dictionary[SECOND]);
+                action(currLeftNavUserControl, (string)entry[FIRST], (string)entry[SECOND]);
             }
             return result;
         }
