@@ -78,7 +78,7 @@ namespace PDF.MForm
             navActionClass.CurrentLeftNav = pdfToWordleftNav;
             //按钮动作
             iconButtonAction.ListViewPlus = listView;
-            iconButtonAction.UIMain = (UIMainUserControl)uiImageMain;
+            iconButtonAction.UIMain = uiImageMain;
             pdfAction.ActionCallback = new PDFAction.ActionCallbackDelegate(pdfAndFileCallback);
         }
 
@@ -209,10 +209,10 @@ namespace PDF.MForm
         {
 
             LeftNavUserControl navUC = (LeftNavUserControl)sender;
-            string firstIcon = navActionClass.getFirstLabel(navUC);
-            string secondIcon = navActionClass.getSecondLabel(navUC);
-            uiImageMain.FirstTxt = firstIcon;
-            uiImageMain.SecondTxt = secondIcon;
+            string firstLabel = navActionClass.getFirstLabel(navUC);
+            string secondLabel = navActionClass.getSecondLabel(navUC);
+            uiImageMain.FirstTxt = firstLabel;
+            uiImageMain.SecondTxt = secondLabel;
             navActionClass.CurrentLeftNav = navUC;
             buttonStart.Enabled = true;
             
@@ -229,7 +229,6 @@ namespace PDF.MForm
         private void listView_OnDeleteButtonClicked(int index)
         {
             iconButtonAction.itemAction("delete", index);
-            bool isAllFinished = listView.IsAllFinished;
         }
 
         private void listView_OnOpenDirectoryButtonClicked(int index)

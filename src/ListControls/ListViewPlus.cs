@@ -63,21 +63,6 @@ namespace PDF.ListControls
         /// </summary>
         public string ConversionPageDefaultText { get; set; }
 
-        public bool IsAllFinished
-        {
-            get
-            {
-                foreach (ListViewItem item in Items)
-                {
-                    if (((ItemInfomation)item.Tag).Status != StatusType.ConvertSuccess)
-                    {
-                        return false;
-                    }
-                }
-                return true;
-            }
-        }
-
         public void AddFile(ItemInfomation item)
         {
             ListViewItem row = new ListViewItem(new string[] { (Items.Count + 1).ToString(), Path.GetFileName(item.FileFullPath), item.FileSize, ConversionPageDefaultText, "0", "" });

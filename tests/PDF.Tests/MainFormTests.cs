@@ -11,7 +11,7 @@ using Xunit;
 
 namespace PDF.Tests
 {
-    /// <summary>MainForm's jobs, through the handlers that its controls call.</summary>
+    /// <summary>What MainForm does, through the handlers that its controls call.</summary>
     public class MainFormTests
     {
         private static readonly string[] Navs = { "pdfToTXTleftNav", "pdfToHTMLleftNav", "pdfToPPTleftNav", "pdfToExcelleftNav",
@@ -115,7 +115,7 @@ namespace PDF.Tests
                 while (!start.Enabled && watch.Elapsed < TimeSpan.FromMinutes(1))
                     Thread.Sleep(100);
 
-                Assert.True(list.IsAllFinished);
+                Assert.All(list.Items.Cast<ListViewItem>(), row => Assert.Equal(StatusType.ConvertSuccess, ((ItemInfomation)row.Tag).Status));
                 Assert.Contains("Section 3", File.ReadAllText(Path.Combine(folder, "five.txt")));
                 Assert.Contains("Section 2", File.ReadAllText(Path.Combine(folder, "two.txt")));
             }
