@@ -272,10 +272,10 @@ namespace PDF.MForm
 
         private void pdf_to_html_callback(Object obj)
         {
-            HTMLObj hTMLObj = obj as HTMLObj;
-            if (hTMLObj != null)
+            HTMLObj htmlObj = obj as HTMLObj;
+            if (htmlObj != null)
             {
-                Aspose.Pdf.Document pdf = hTMLObj.pdfdocument;
+                Aspose.Pdf.Document pdf = htmlObj.pdfdocument;
                 try
                 {
                     // Unregistered copies delete every page after the third before saving. For
@@ -290,7 +290,7 @@ namespace PDF.MForm
                         }
                         pdf.Pages.Delete(intPages);
                     }
-                    pdf.Save(hTMLObj.outPath, Aspose.Pdf.SaveFormat.Html);
+                    pdf.Save(htmlObj.outPath, Aspose.Pdf.SaveFormat.Html);
                 }
                 catch
                 { }
@@ -307,10 +307,10 @@ namespace PDF.MForm
             (listViewItem.Tag as ItemInfomation).FileFullConvertPath = outPath + ".html";
             Aspose.Pdf.Document pdfdocument = new Aspose.Pdf.Document((listViewItem.Tag as ItemInfomation).FileFullPath);
             var t = new Thread(pdf_to_html_callback);
-            HTMLObj hTMLObj = new HTMLObj();
-            hTMLObj.outPath = outPath + ".html";
-            hTMLObj.pdfdocument = pdfdocument;
-            t.Start(hTMLObj);
+            HTMLObj htmlObj = new HTMLObj();
+            htmlObj.outPath = outPath + ".html";
+            htmlObj.pdfdocument = pdfdocument;
+            t.Start(htmlObj);
             var count = 1;//用于统计转换状态 
             int size = pdfdocument.Pages.Count;
             if (!IsReg() && size >= 3)
@@ -920,9 +920,9 @@ namespace PDF.MForm
         }
         #endregion
 
-        public void action(String firstLabel, String secondLable, String outputPath, int index)
+        public void action(String firstLabel, String secondLabel, String outputPath, int index)
         {
-            FORMAT format = GetFormat(firstLabel, secondLable);
+            FORMAT format = GetFormat(firstLabel, secondLabel);
             // GetFormat returns only formats registered in the constructor, so the lookup always
             // finds a handler. index must be a valid row of listView. A source that can't be read
             // or an output that can't be written marks the row failed instead of ending the worker
