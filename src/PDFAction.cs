@@ -70,7 +70,7 @@ namespace PDF.MForm
             int ipsize = iS;
             // Column 3 of the row holds the page-range text. GetPage returns null when it has no
             // hyphen, so an empty cell or a single number such as "5" converts every page.
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 // The loop runs from the lowest to the highest requested page and skips the pages
@@ -149,7 +149,7 @@ namespace PDF.MForm
             int pageIndex = 1;
             int iS = pdfdocument.Pages.Count;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();
@@ -209,7 +209,7 @@ namespace PDF.MForm
             int pageIndex = 1;
             int iS = pdf.Pages.Count;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();
@@ -388,7 +388,7 @@ namespace PDF.MForm
             int pageIndex = 1;
             int iS = pdfdocument.Pages.Count;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();
@@ -432,7 +432,7 @@ namespace PDF.MForm
             int pageIndex = 1;
             int iS = pdfdocument.Pages.Count;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();
@@ -488,7 +488,7 @@ namespace PDF.MForm
             // positions.
             int iS = pdfdocument.Worksheets.Count;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();
@@ -560,7 +560,7 @@ namespace PDF.MForm
             // The range is measured in pages of the document as laid out for PDF.
             int iS = word.PageCount;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();
@@ -625,7 +625,7 @@ namespace PDF.MForm
             int pageIndex = 1;
             int iS = ppt.Slides.Count;
             int ipsize = iS;
-            List<int> list = GetPage(listViewItem.SubItems[3].Text);
+            List<int> list = GetPage(listViewItem.SubItems[ListViewPlus.PAGE].Text);
             if (list != null && list.Count > 0)
             {
                 pageIndex = list.Min();

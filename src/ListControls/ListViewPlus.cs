@@ -10,7 +10,7 @@ namespace PDF.ListControls
     /// </summary>
     public class ListViewPlus : ListView
     {
-        private const int PAGE = 3;
+        public const int PAGE = 3;
         private const int STATUS = 4;
         private const int OPERATE = 5;
         private static readonly string[] BUTTONS = { null, "目录", "删除" };
