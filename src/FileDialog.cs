@@ -58,9 +58,9 @@ namespace PDF.MForm
         /// <summary>
         /// 获取特殊文件夹，桌面，我的文档,cookies
         /// </summary>
-        public static string getPath(System.Environment.SpecialFolder forder)
+        public static string getPath(System.Environment.SpecialFolder folder)
         {
-            return Environment.GetFolderPath(forder);
+            return Environment.GetFolderPath(folder);
         }
     }
 }
